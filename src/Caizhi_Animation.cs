@@ -84,9 +84,9 @@ public class Caizhi_Animation : MonoBehaviour {
 	
 	void Caizhi3_6(){
 		caizhi [12].SetActive (true);
-		// This chain ends last among the ones that hide: 0.8+0.1+0.2+0.2+0.1 = 1.4s to here, then
-		// 0.8s more, so the whole object hides at 2.2s.
-		Invoke ("HideObj",0.8f);
+		// 0.8+0.1+0.2+0.2+0.1 = 1.4s to here, then 1.2s more, so the whole object hides at 2.6s,
+		// after the last part of the second chain shows at 2.5s.
+		Invoke ("HideObj",1.2f);
 	}
 
 	/// <summary>

@@ -517,8 +517,8 @@ public class CounterHelper : MonoBehaviour
             TimeSpan timeS = System.Convert.ToDateTime(time) - System.Convert.ToDateTime(strDate);
             int iday = timeS.Days;
 
-            // When a day or more has passed, the stored date is not rewritten, so the target is
-            // redrawn on every later login.
+            // When a day or more has passed, the target is redrawn and today's date stored, so a
+            // later login that day keeps it.
             if (iday >= 1)
             {
                 // Random.Range with ints excludes the upper bound, so the new daily target falls
@@ -528,7 +528,7 @@ public class CounterHelper : MonoBehaviour
                 GlobalVariable.sg_IsDayTask = 0;
                 PlayerPrefs.SetInt("dayTaskNum", GlobalVariable.sg_DayTaskNum);
                 PlayerPrefs.SetInt("dayTaskStatus", GlobalVariable.sg_IsDayTask);
-       
+                PlayerPrefs.SetString("dayTaskNumDate", time);
             }
         }
         else
@@ -566,13 +566,13 @@ public class CounterHelper : MonoBehaviour
             }
             else
             {
-                // With a one-day gap the stored id and flag are kept; the flag set to 1 is
-                // overwritten by the stored value on the next line.
+                // With a one-day gap the stored id is kept and the reward flag is set to 1 and
+                // stored, as the two-day branch does.
                 if (loginDifDay == 1)
                 {
                     GlobalVariable.sg_LoginRewardId = PlayerPrefs.GetInt("loginRewardId");
                     GlobalVariable.sg_LoginFlag = 1;
-                    GlobalVariable.sg_LoginFlag = PlayerPrefs.GetInt("loginRewardFlag");
+                    PlayerPrefs.SetInt("loginRewardFlag", GlobalVariable.sg_LoginFlag);
 
                 }
                 else

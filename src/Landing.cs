@@ -230,6 +230,18 @@ public class Landing : MonoBehaviour
     }
 
     /// <summary>
+    /// 加载结束后进入角色界面，返回键已关掉加载界面时不再进入
+    /// </summary>
+    void LoadingRunTime()
+    {
+        if (goLoadingUI.activeSelf)
+        {
+            goLoadingUI.SetActive(false);
+            EntranceGame();
+        }
+    }
+
+    /// <summary>
     /// 取得昵称
     /// </summary>
     void GetNick()

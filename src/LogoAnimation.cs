@@ -64,8 +64,8 @@ public class LogoAnimation : MonoBehaviour {
 	void Show_41()
 	{
 		
-		// The logo's sound effect follows the music flag, not isSoundOn.
-		if(GlobalVariable.isMusicOn)
+		// The logo's sound effect follows isSoundOn; ShowMusic gives the music isMusicOn.
+		if(GlobalVariable.isSoundOn)
 		{
 			gameObject.GetComponent<AudioSource>().enabled = true;
 		}
