@@ -35,7 +35,7 @@ public class UIButtonMessage : MonoBehaviour
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellHeight = 200f;
+	const float cellHeight = 200f;
 	public bool repositionNow;
 
 	void Update()

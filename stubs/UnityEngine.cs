@@ -14,11 +14,7 @@ namespace UnityEngine
 		string m_name;
 		public virtual string name { get { return m_name; } set { m_name = value; } }
 
-		public static void Destroy(Object obj)
-		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go != null) Host.destroyed.Add(go);
-		}
+		public static void Destroy(Object obj) { Host.destroyed.Add((GameObject)obj); }
 
 		public static Object Instantiate(Object original)
 		{
