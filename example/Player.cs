@@ -14,12 +14,12 @@ public static class Player
 
 	public static void Run(string line)
 	{
-		string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = line.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
 		switch (words.FirstOrDefault())
 		{
 			case "wait": Wait(float.Parse(words[1])); break;
 			case "click": Click(line.Substring(6).Trim()); break;
-			case "send": Send(words[1], words[2].Split(' ', 2)[0], words[2].Contains(' ') ? words[2].Split(' ', 2)[1] : null); break;
+			case "send": Send(words[1], words[2], words.ElementAtOrDefault(3)); break;
 			case "key" when words.Length > 1 && words[1] == "escape": Host.PressKey(KeyCode.Escape); break;
 			case "tree": foreach (GameObject root in Host.roots) Tree(root.transform, 0); break;
 			case "vars": Vars(); break;
