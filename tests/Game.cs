@@ -17,6 +17,7 @@ static class Game
 {
 	public static string Data;
 	public static StringWriter Output;
+	public static string CounterFile { get { return Path.Combine(Data, "Counter.txt"); } }
 	static readonly Dictionary<FieldInfo, object> initial = typeof(GlobalVariable).GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f, f => f.GetValue(null));
 
 	public static void Start(string scene = "002", Action setup = null)
@@ -37,7 +38,7 @@ static class Game
 	/// </summary>
 	public static void Profiles(params string[] lines)
 	{
-		File.WriteAllLines(Path.Combine(Data, "Counter.txt"), lines);
+		File.WriteAllLines(CounterFile, lines);
 		PlayerPrefs.SetString("diyici", "");
 	}
 

@@ -33,11 +33,11 @@ public class ProfileTests
 		Game.Click("CancelButton");
 		Assert.Equal(new Vector3(1000f, -40f, 0f), Game.Find("Dialog").transform.localPosition);
 		Assert.True(Game.Shown("UIpanel"));
-		Assert.Equal(3, File.ReadAllLines(Path.Combine(Game.Data, "Counter.txt")).Length);
+		Assert.Equal(3, File.ReadAllLines(Game.CounterFile).Length);
 
 		Game.Click("C1/Del");
 		Game.Click("ConfirmButton");
-		Assert.Equal(new[] { "Ann,120", "Cy,7" }, File.ReadAllLines(Path.Combine(Game.Data, "Counter.txt")));
+		Assert.Equal(new[] { "Ann,120", "Cy,7" }, File.ReadAllLines(Game.CounterFile));
 		Assert.False(Game.Shown("C1"));
 		Assert.True(Game.Shown("UIpanel"));
 		Assert.Equal(new Vector3(1000f, -40f, 0f), Game.Find("Dialog").transform.localPosition);
@@ -50,10 +50,10 @@ public class ProfileTests
 		Game.Enter();
 		Game.Click("C0/Del");
 		Game.Click("ConfirmButton");
-		Assert.Equal(new[] { "Bob,300" }, File.ReadAllLines(Path.Combine(Game.Data, "Counter.txt")));
+		Assert.Equal(new[] { "Bob,300" }, File.ReadAllLines(Game.CounterFile));
 		Game.Click("C1/Del");
 		Game.Click("ConfirmButton");
-		Assert.False(File.Exists(Path.Combine(Game.Data, "Counter.txt")));
+		Assert.False(File.Exists(Game.CounterFile));
 		Assert.False(PlayerPrefs.HasKey("diyici"));
 		Assert.True(Game.Shown("Counter/New"));
 	}

@@ -68,7 +68,7 @@ public class TitleTests
 	[Fact]
 	public void FirstEntryReadsNoProfileAndOpensTheEmptyProfileScreen()
 	{
-		Game.Start(setup: () => System.IO.File.WriteAllLines(System.IO.Path.Combine(Game.Data, "Counter.txt"), new[] { "Ann,120" }));
+		Game.Start(setup: () => System.IO.File.WriteAllLines(Game.CounterFile, new[] { "Ann,120" }));
 		Game.Enter();
 		Assert.False(Game.Shown("Panel"));
 		Assert.True(Game.Shown("Counter/New"));
