@@ -71,6 +71,8 @@ public static class Player
 		if (label != null) line += " label \"" + label.text + "\"";
 		BoxCollider collider = go.GetComponent<BoxCollider>();
 		if (collider != null && !collider.enabled) line += " collider off";
+		AudioSource audio = go.GetComponent<AudioSource>();
+		if (audio != null && !audio.enabled) line += " audio off";
 		Camera camera = go.GetComponent<Camera>();
 		if (camera != null) line += " camera pixelRect " + camera.pixelRect + " aspect " + camera.aspect + " orthographicSize " + camera.orthographicSize;
 		Console.WriteLine(line);

@@ -54,6 +54,7 @@ public static class Scenes
 	{
 		GameObject camera = Obj("Camera", Obj("UI Root (2D)", null));
 		camera.AddComponent<Camera>();
+		camera.AddComponent<CameraResolution>();
 		return Obj("Anchor", camera);
 	}
 
@@ -62,7 +63,6 @@ public static class Scenes
 		GameObject anchor = Anchor();
 		GameObject camera = anchor.transform.parent.gameObject;
 		AudioSource music = camera.AddComponent<AudioSource>();
-		camera.AddComponent<CameraResolution>();
 
 		GameObject intro = Obj("Caizhi", camera.transform.parent.gameObject, z: -5f);
 		Caizhi_Animation caizhi = intro.AddComponent<Caizhi_Animation>();
@@ -165,7 +165,7 @@ public static class Scenes
 			sprites[2 * i + 1] = Obj(tabs[i] + "Icon", tab).AddComponent<UISprite>();
 			sprites[2 * i].enabled = i == 0;
 			pages[i] = Obj(tabs[i] + "UI", mall, 0f, 10f, -1f, i == 0);
-			pages[i].AddComponent<TweenScale>().enabled = false;
+			Tween<TweenScale>(pages[i], new Vector3(0.8f, 0.8f, 1f), new Vector3(1f, 1f, 1f), null, null);
 			for (int j = 0; j < 5; j++)
 				Button(offers[i][j], pages[i], mall, offers[i][j]).transform.localPosition = new Vector3(0f, 150f - 80f * j, 0f);
 		}

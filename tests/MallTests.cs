@@ -15,6 +15,8 @@ public class MallTests
 			Assert.Equal(new[] { t.page }, new[] { "PropsUI", "GoldUI", "DiamondUI" }.Where(Game.Shown));
 			Assert.True(Game.Get<UISprite>(t.tab + "Bag").enabled);
 			Assert.Equal(new Vector3(t.x, 245f, 0f), Game.Find("Marker").transform.localPosition);
+			Game.Wait(0.6f);
+			Assert.Equal(new Vector3(1f, 1f, 1f), Game.Find(t.page).transform.localScale);
 		}
 	}
 
