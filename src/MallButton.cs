@@ -7,6 +7,9 @@ public class MallButton : MonoBehaviour
 {
 	private void Start()
 	{
+		GlobalVariable.sg_Currentbutton = 1;
+		this.m_GoldLabel.GetComponent<UILabel>().text = GlobalVariable.sg_GoldNum.ToString();
+		this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 	}
 
 	public void PropsButton()

@@ -56,6 +56,8 @@ public class MallTests
 		Assert.Equal(4, GlobalVariable.sg_DiamondNum);
 		Game.Frame();
 		Assert.Equal(2, Game.Output.ToString().Split("Loaded level Props").Length - 1);
+		Game.Click("DiamondButton");
+		Assert.True(Game.Shown("DiamondUI"));
 
 		Player.Send("MallUI", "OnBuySuccess", "002");
 		Assert.Equal(15, GlobalVariable.sg_DiamondNum);

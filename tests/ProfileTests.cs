@@ -20,6 +20,7 @@ public class ProfileTests
 		Assert.Contains("goldNum\ti\t5000", File.ReadAllText(Path.Combine(Game.Data, "PlayerPrefs.txt")));
 		Game.Frame();
 		Assert.True(Game.Shown("MallUI"));
+		Assert.Equal(("5000", "50"), (Game.Get<UILabel>("GoldLabel").text, Game.Get<UILabel>("DiamondLabel").text));
 	}
 
 	[Fact]
