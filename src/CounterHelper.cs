@@ -189,6 +189,13 @@ public class CounterHelper : MonoBehaviour
                     goDialogPanel.transform.localPosition = new Vector3(1000, -40, 0);
                 //删除角色相关的按钮
                 go.transform.FindChild(GlobalVariable.strName).gameObject.SetActive(false);
+                // The later slots take the names one lower, so slot "C" + i stays line i of the
+                // list.
+                go.transform.FindChild(GlobalVariable.strName).name = string.Empty;
+                for (int i = Convert.ToInt32(GlobalVariable.strName.Substring(1)) + 1; i <= GlobalVariable.counterList.Count; i++)
+                {
+                    go.transform.FindChild("C" + i.ToString()).name = "C" + (i - 1).ToString();
+                }
                 break;
         }
         // This is re-evaluated after either button, so the create-profile button reappears once a

@@ -39,20 +39,23 @@ public class ProfileTests
 		Game.Click("C1/Del");
 		Game.Click("ConfirmButton");
 		Assert.Equal(new[] { "Ann,120", "Cy,7" }, File.ReadAllLines(Game.CounterFile));
-		Assert.False(Game.Shown("C1"));
+		Assert.False(Game.Shown("C2"));
 		Assert.True(Game.Shown("UIpanel"));
 		Assert.Equal(new Vector3(1000f, -40f, 0f), Game.Find("Dialog").transform.localPosition);
 	}
 
 	[Fact]
-	public void DeletingPastTheEndRemovesTheLastLineAndTheLastProfileRemovesTheFile()
+	public void SlotsKeepTheirLinesAfterADeletionAndTheLastProfileRemovesTheFile()
 	{
-		Game.Start(setup: () => Game.Profiles("Ann,120", "Bob,300"));
+		Game.Start(setup: () => Game.Profiles("Ann,120", "Bob,300", "Cy,7"));
 		Game.Enter();
 		Game.Click("C0/Del");
 		Game.Click("ConfirmButton");
-		Assert.Equal(new[] { "Bob,300" }, File.ReadAllLines(Game.CounterFile));
+		Assert.Equal("Cy", Game.Get<UILabel>("C1/NickName").text);
 		Game.Click("C1/Del");
+		Game.Click("ConfirmButton");
+		Assert.Equal(new[] { "Bob,300" }, File.ReadAllLines(Game.CounterFile));
+		Game.Click("C0/Del");
 		Game.Click("ConfirmButton");
 		Assert.False(File.Exists(Game.CounterFile));
 		Assert.False(PlayerPrefs.HasKey("diyici"));
