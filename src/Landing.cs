@@ -100,8 +100,6 @@ public class Landing : MonoBehaviour
             // is set, and profiles are not loaded from file.
             if (PlayerPrefs.HasKey("diyici"))
             {
-                // LoadFile returns null when Counter.txt cannot be opened, and LoadCounter would
-                // then throw on li.Count.
                 GlobalVariable.counterList = LoadFile(Application.persistentDataPath, "Counter.txt");
                 LoadCounter(GlobalVariable.counterList);
                 SelectCharacter();
@@ -155,7 +153,7 @@ public class Landing : MonoBehaviour
         }
         catch
         {
-            return null;
+            return new List<string>();
         }
 
         string line;

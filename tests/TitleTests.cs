@@ -77,7 +77,7 @@ public class TitleTests
 	}
 
 	[Fact]
-	public void LaterEntryMakesASlotForEachProfile()
+	public void LaterEntryMakesASlotForEachProfileAndNoneWithoutCounterTxt()
 	{
 		Game.Start(setup: () => Game.Profiles("Ann,120", "Bob,300"));
 		Game.Enter();
@@ -85,6 +85,12 @@ public class TitleTests
 		Assert.Equal("Bob", Game.Get<UILabel>("Grid/C1/NickName").text);
 		Assert.Equal(new Vector3(0f, -200f, -2f), Game.Find("C1").transform.localPosition);
 		Assert.Equal(2, GlobalVariable.counterNum);
+
+		System.IO.File.Delete(Game.CounterFile);
+		Application.LoadLevel("002");
+		Game.Enter();
+		Assert.True(Game.Shown("Counter/New"));
+		Assert.Equal(0, GlobalVariable.counterNum);
 	}
 
 	[Fact]
