@@ -524,8 +524,8 @@ public class CounterHelper : MonoBehaviour
             TimeSpan timeS = System.Convert.ToDateTime(time) - System.Convert.ToDateTime(strDate);
             int iday = timeS.Days;
 
-            // When a day or more has passed, the target is redrawn and today's date stored, so a
-            // later login that day keeps it.
+            // When a day or more has passed, the target is redrawn and today's date stored;
+            // a later login that day reads the stored target.
             if (iday >= 1)
             {
                 // Random.Range with ints excludes the upper bound, so the new daily target falls
@@ -536,6 +536,10 @@ public class CounterHelper : MonoBehaviour
                 PlayerPrefs.SetInt("dayTaskNum", GlobalVariable.sg_DayTaskNum);
                 PlayerPrefs.SetInt("dayTaskStatus", GlobalVariable.sg_IsDayTask);
                 PlayerPrefs.SetString("dayTaskNumDate", time);
+            }
+            else
+            {
+                GlobalVariable.sg_DayTaskNum = PlayerPrefs.GetInt("dayTaskNum");
             }
         }
         else

@@ -109,10 +109,12 @@ public class ProfileTests
 
 		PlayerPrefs.SetInt("dayTaskStatus", 1);
 		int target = PlayerPrefs.GetInt("dayTaskNum");
+		GlobalVariable.sg_DayTaskNum = 0;
 		Application.LoadLevel("002");
 		Game.Enter();
 		Game.Click("C0");
 		Assert.Equal(1, GlobalVariable.sg_IsDayTask);
+		Assert.Equal(target, GlobalVariable.sg_DayTaskNum);
 		Assert.Equal(target, PlayerPrefs.GetInt("dayTaskNum"));
 	}
 
