@@ -272,6 +272,8 @@ public class Landing : MonoBehaviour
         GlobalVariable.sg_GoatLevel1 = 1;
         GlobalVariable.sg_PowerLevel1 = 1;
         GlobalVariable.sg_SleepLevel1 = 1;
+        GlobalVariable.sg_UpLevel1 = 1;
+        GlobalVariable.sg_SuperLevel1 = 0;
 
         GlobalVariable.sg_ChainLevel = 0;
         GlobalVariable.sg_GoatLevel = 0;
