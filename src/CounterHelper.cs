@@ -180,7 +180,7 @@ public class CounterHelper : MonoBehaviour
                 {
                     for (int i = 0; i < GlobalVariable.counterList.Count; i++)
                     {
-                        CreateOrOPenFile(Application.persistentDataPath, "Counter.txt", GlobalVariable.counterList[i]);
+                        CreateOrOpenFile(Application.persistentDataPath, "Counter.txt", GlobalVariable.counterList[i]);
                     }
                 }
 
@@ -226,26 +226,25 @@ public class CounterHelper : MonoBehaviour
     /// <summary>
     /// 创建 不存在的文件，打开存在的文件
     /// </summary>
-    private void CreateOrOPenFile(string path, string name, string info)
+    private void CreateOrOpenFile(string path, string name, string info)
     {
-        StreamWriter srteamWriter;
-        // The "//" separator is kept as written, and LoadFile builds the same path.
+        StreamWriter streamWriter;
         FileInfo t = new FileInfo(path + "//" + name);
         //不存在
         if (!t.Exists)
         {
             // CreateText starts a new file and AppendText adds to an existing one, so repeated
             // calls build the file line by line.
-            srteamWriter = t.CreateText();
+            streamWriter = t.CreateText();
         }
         else
         {
-            srteamWriter = t.AppendText();
+            streamWriter = t.AppendText();
         }
 
-        srteamWriter.WriteLine(info);
-        srteamWriter.Close();
-        srteamWriter.Dispose();
+        streamWriter.WriteLine(info);
+        streamWriter.Close();
+        streamWriter.Dispose();
     }
     /// <summary>
     /// If the file cannot be opened, sr stays null and the read loop below throws. Callers need
@@ -280,85 +279,84 @@ public class CounterHelper : MonoBehaviour
     /// </summary>
     void CounterClick(GameObject go)
     {
-        bool bl = false;
+        bool isNew = false;
         string strName = go.name;
         switch (strName)
         {
             case "C0":
-                // Each line is "name,score". strArry[1] must parse as an Int32 or Convert throws
+                // Each line is "name,score". strArray[1] must parse as an Int32 or Convert throws
                 // before the scene change.
-                string[] strArry = GlobalVariable.counterList[0].Split(',');
-                GlobalVariable.userName = strArry[0];
-                GlobalVariable.maxScore = Convert.ToInt32(strArry[1]);
+                string[] strArray = GlobalVariable.counterList[0].Split(',');
+                GlobalVariable.userName = strArray[0];
+                GlobalVariable.maxScore = Convert.ToInt32(strArray[1]);
                 break;
             case "C1":
                 // A slot index at or past the list size falls back to the last entry, the same
                 // rule used for deletion.
                 if (GlobalVariable.counterList.Count < 2)
                 {
-                    strArry = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
+                    strArray = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
                 }
                 else
                 {
-                    strArry = GlobalVariable.counterList[1].Split(',');
+                    strArray = GlobalVariable.counterList[1].Split(',');
 
                 }
 
-                GlobalVariable.userName = strArry[0];
-                GlobalVariable.maxScore = Convert.ToInt32(strArry[1]);
+                GlobalVariable.userName = strArray[0];
+                GlobalVariable.maxScore = Convert.ToInt32(strArray[1]);
                 break;
             case "C2":
                 if (GlobalVariable.counterList.Count < 3)
                 {
-                    strArry = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
+                    strArray = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
                 }
                 else
                 {
-                    strArry = GlobalVariable.counterList[2].Split(',');
+                    strArray = GlobalVariable.counterList[2].Split(',');
 
                 }
 
-                GlobalVariable.userName = strArry[0];
-                GlobalVariable.maxScore = Convert.ToInt32(strArry[1]);
+                GlobalVariable.userName = strArray[0];
+                GlobalVariable.maxScore = Convert.ToInt32(strArray[1]);
                 break;
             case "C3":
                 if (GlobalVariable.counterList.Count < 4)
                 {
-                    strArry = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
+                    strArray = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
                 }
                 else
                 {
-                    strArry = GlobalVariable.counterList[3].Split(',');
+                    strArray = GlobalVariable.counterList[3].Split(',');
 
                 }
 
-                GlobalVariable.userName = strArry[0];
-                GlobalVariable.maxScore = Convert.ToInt32(strArry[1]);
+                GlobalVariable.userName = strArray[0];
+                GlobalVariable.maxScore = Convert.ToInt32(strArray[1]);
                 break;
             case "C4":
                 if (GlobalVariable.counterList.Count < 5)
                 {
-                    strArry = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
+                    strArray = GlobalVariable.counterList[GlobalVariable.counterList.Count - 1].Split(',');
                 }
                 else
                 {
-                    strArry = GlobalVariable.counterList[4].Split(',');
+                    strArray = GlobalVariable.counterList[4].Split(',');
 
                 }
 
-                GlobalVariable.userName = strArry[0];
-                GlobalVariable.maxScore = Convert.ToInt32(strArry[1]);
+                GlobalVariable.userName = strArray[0];
+                GlobalVariable.maxScore = Convert.ToInt32(strArray[1]);
                 break;
             case "New":
                 //新角色创建，改变面板
                 CreateNewCounter();
-                // bl marks the "New" path, so creating a profile skips loading data and the scene
-                // change.
-                bl = true;
+                // Creating a profile skips loading data and the scene change.
+                isNew = true;
                 break;
         }
         //循环利用
-        if (!bl)
+        if (!isNew)
         {
             // Saved progress must be in GlobalVariable before the "Props" scene loads.
             GetLoginData();
@@ -412,7 +410,7 @@ public class CounterHelper : MonoBehaviour
         else
         {
             GlobalVariable.sg_ChallengeNum = 5;
-            PlayerPrefs.SetInt("challengeNum", 5);
+            PlayerPrefs.SetInt("challengeNum", GlobalVariable.sg_ChallengeNum);
         }
 
         if (PlayerPrefs.HasKey("superLevel"))
@@ -520,7 +518,7 @@ public class CounterHelper : MonoBehaviour
             string time = System.DateTime.Now.ToString("yyyy-MM-dd");
 
             // Both dates are "yyyy-MM-dd" strings, so Days counts whole calendar days. For
-            // example, 2 days ago minus today gives 2.
+            // example, today minus a date 2 days ago gives 2.
             TimeSpan timeS = System.Convert.ToDateTime(time) - System.Convert.ToDateTime(strDate);
             int iday = timeS.Days;
 
@@ -530,8 +528,7 @@ public class CounterHelper : MonoBehaviour
             {
                 // Random.Range with ints excludes the upper bound, so the new daily target falls
                 // in 41 to 66.
-                int intDay = UnityEngine.Random.Range(41, 67);
-                GlobalVariable.sg_DayTaskNum = intDay;
+                GlobalVariable.sg_DayTaskNum = UnityEngine.Random.Range(41, 67);
                 GlobalVariable.sg_IsDayTask = 0;
                 PlayerPrefs.SetInt("dayTaskNum", GlobalVariable.sg_DayTaskNum);
                 PlayerPrefs.SetInt("dayTaskStatus", GlobalVariable.sg_IsDayTask);
@@ -551,7 +548,7 @@ public class CounterHelper : MonoBehaviour
             else
             {
                 GlobalVariable.sg_DayTaskNum = 41;
-                PlayerPrefs.SetInt("dayTaskNum", 41);
+                PlayerPrefs.SetInt("dayTaskNum", GlobalVariable.sg_DayTaskNum);
             }
 
             string newDate = System.DateTime.Now.ToString("yyyy-MM-dd");
@@ -570,7 +567,7 @@ public class CounterHelper : MonoBehaviour
             if (loginDifDay >= 2)
             {
                 GlobalVariable.sg_LoginRewardId = 1;
-                PlayerPrefs.SetInt("loginRewardId", 1);
+                PlayerPrefs.SetInt("loginRewardId", GlobalVariable.sg_LoginRewardId);
 
                 GlobalVariable.sg_LoginFlag = 1;
                 PlayerPrefs.SetInt("loginRewardFlag", GlobalVariable.sg_LoginFlag);
