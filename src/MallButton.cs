@@ -483,23 +483,23 @@ public class MallButton : MonoBehaviour
 		}
 		else
 		{
-			object obj = MiniJSON.Json.Deserialize(www.text) as Dictionary<string, object>;
-			if (Convert.ToInt32(((Dictionary<string, object>)obj)["result"]) == -1)
+			Dictionary<string, object> response = MiniJSON.Json.Deserialize(www.text) as Dictionary<string, object>;
+			if (Convert.ToInt32(response["result"]) == -1)
 			{
 				this.confirmBtnLoding.SetActive(false);
 				GlobalVariable.isConfirmUpLevel = true;
 				Application.LoadLevel("002");
 			}
-			if (Convert.ToInt32(((Dictionary<string, object>)obj)["result"]) == 0)
+			if (Convert.ToInt32(response["result"]) == 0)
 			{
 				this.confirmBtnLoding.SetActive(false);
 				GlobalVariable.isConfirmUpLevel = true;
 				this.m_BuyUI.SetActive(false);
 			}
-			if (Convert.ToInt32(((Dictionary<string, object>)obj)["result"]) == 1)
+			if (Convert.ToInt32(response["result"]) == 1)
 			{
 				GlobalVariable.isConfirmUpLevel = true;
-				GlobalVariable.sg_DiamondNum = Convert.ToInt32(((Dictionary<string, object>)obj)["diamond"]);
+				GlobalVariable.sg_DiamondNum = Convert.ToInt32(response["diamond"]);
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				GlobalVariable.isConfirmUpLevel = true;
 				this.confirmBtnLoding.SetActive(false);
@@ -682,36 +682,36 @@ public class MallButton : MonoBehaviour
 	public void OnBuySuccess(string CHP)
 	{
 		Debug.Log("OnByS。。。。。。。。。。。。。。。。。。。。。。。。。。。。。CHP。" + CHP);
-		int num = 0;
-		double num2 = 0.0;
+		int diamonds = 0;
+		double cash = 0.0;
 		switch (CHP)
 		{
 		case "001":
 			GlobalVariable.sg_DiamondNum += 5;
-			num = 5;
-			num2 = 1.0;
+			diamonds = 5;
+			cash = 1.0;
 			break;
 		case "002":
 			GlobalVariable.sg_DiamondNum += 11;
-			num = 11;
-			num2 = 2.0;
+			diamonds = 11;
+			cash = 2.0;
 			break;
 		case "003":
 			GlobalVariable.sg_DiamondNum += 30;
-			num = 30;
-			num2 = 5.0;
+			diamonds = 30;
+			cash = 5.0;
 			break;
 		case "004":
 			GlobalVariable.sg_DiamondNum += 70;
-			num = 70;
-			num2 = 10.0;
+			diamonds = 70;
+			cash = 10.0;
 			break;
 		case "005":
 			Debug.Log("0050054050551005555555");
 			GlobalVariable.sg_DiamondNum += 10;
 			GlobalVariable.sg_GoldNum += 1000;
-			num = 10;
-			num2 = 1.0;
+			diamonds = 10;
+			cash = 1.0;
 			this.liBao.GetComponent<LiBao>().ChongZhiSuccess(CHP);
 			break;
 		}
@@ -722,7 +722,7 @@ public class MallButton : MonoBehaviour
 		PlayerPrefs.SetInt("diamondNum", GlobalVariable.sg_DiamondNum);
 		PlayerPrefs.SetInt("goldNum", GlobalVariable.sg_GoldNum);
 		PlayerPrefs.Save();
-		Umeng.GA.Pay(num2, Umeng.GA.PaySource.支付宝, (double)num);
+		Umeng.GA.Pay(cash, Umeng.GA.PaySource.支付宝, diamonds);
 		this.liBao.SetActive(false);
 	}
 
