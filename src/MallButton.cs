@@ -97,7 +97,7 @@ public class MallButton : MonoBehaviour
 			else
 			{
 				GlobalVariable.sg_ChallengeNum += 3;
-				GlobalVariable.sg_DiamondNum -= 5;
+				GlobalVariable.sg_DiamondNum -= this.m_iChallenges1;
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
 				this.m_IsSuccess = true;
@@ -128,7 +128,7 @@ public class MallButton : MonoBehaviour
 			else
 			{
 				GlobalVariable.sg_ChallengeNum += 6;
-				GlobalVariable.sg_DiamondNum -= 10;
+				GlobalVariable.sg_DiamondNum -= this.m_iChallenges2;
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
 				this.m_IsSuccess = true;
@@ -163,7 +163,7 @@ public class MallButton : MonoBehaviour
 					return;
 				}
 				GlobalVariable.sg_GoldNum += 1000;
-				GlobalVariable.sg_DiamondNum -= 5;
+				GlobalVariable.sg_DiamondNum -= this.m_iGoldPackage1;
 				this.m_GoldLabel.GetComponent<UILabel>().text = GlobalVariable.sg_GoldNum.ToString();
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
@@ -199,7 +199,7 @@ public class MallButton : MonoBehaviour
 					return;
 				}
 				GlobalVariable.sg_GoldNum += 2000;
-				GlobalVariable.sg_DiamondNum -= 10;
+				GlobalVariable.sg_DiamondNum -= this.m_iGoldPackage2;
 				this.m_GoldLabel.GetComponent<UILabel>().text = GlobalVariable.sg_GoldNum.ToString();
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
@@ -234,7 +234,7 @@ public class MallButton : MonoBehaviour
 					return;
 				}
 				GlobalVariable.sg_GoldNum += 4000;
-				GlobalVariable.sg_DiamondNum -= 20;
+				GlobalVariable.sg_DiamondNum -= this.m_iGoldPackage3;
 				this.m_GoldLabel.GetComponent<UILabel>().text = GlobalVariable.sg_GoldNum.ToString();
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
@@ -269,7 +269,7 @@ public class MallButton : MonoBehaviour
 					return;
 				}
 				GlobalVariable.sg_GoldNum += 10000;
-				GlobalVariable.sg_DiamondNum -= 50;
+				GlobalVariable.sg_DiamondNum -= this.m_iGoldPackage5;
 				this.m_GoldLabel.GetComponent<UILabel>().text = GlobalVariable.sg_GoldNum.ToString();
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
@@ -388,7 +388,7 @@ public class MallButton : MonoBehaviour
 			else
 			{
 				GlobalVariable.sg_ChallengeNum += 12;
-				GlobalVariable.sg_DiamondNum -= 20;
+				GlobalVariable.sg_DiamondNum -= this.m_iChallenges3;
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
 				this.m_IsSuccess = true;
@@ -419,7 +419,7 @@ public class MallButton : MonoBehaviour
 			else
 			{
 				GlobalVariable.sg_ChallengeNum += 30;
-				GlobalVariable.sg_DiamondNum -= 50;
+				GlobalVariable.sg_DiamondNum -= this.m_iChallenges4;
 				this.m_DiamondLabel.GetComponent<UILabel>().text = GlobalVariable.sg_DiamondNum.ToString();
 				this.m_BuyUI.SetActive(false);
 				this.m_IsSuccess = true;
