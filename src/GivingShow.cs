@@ -10,7 +10,7 @@ public class GivingShow : MonoBehaviour {
 	void Start () {
         InvokeRepeating("Move", 0f, 0.05f);
 	}
-	float num=1f;
+	float alpha=1f;
 	// Update is called once per frame
 	void Update () {
 
@@ -18,9 +18,9 @@ public class GivingShow : MonoBehaviour {
 
     void Move()
     {
-        num -= 0.02f;
-        gameObject.GetComponent<UILabel>().alpha = num;
-        if (num < 0f)
+        alpha -= 0.02f;
+        gameObject.GetComponent<UILabel>().alpha = alpha;
+        if (alpha < 0f)
         {
             Destroy(gameObject);
             // The repeating Move must be cancelled along with the destroy so it is not called

@@ -130,12 +130,11 @@ public class Landing : MonoBehaviour
     {
         GameObject go = Instantiate(Resources.Load("Prefab/counter/CharacterSelect")) as GameObject;
         go.name = "C" + i.ToString();
-        Transform transform = go.transform;
         // The prefab's scale is saved before reparenting so the grid's transform does not change
         // its size.
-        Vector3 v3 = transform.localScale;
-        transform.parent = grid.transform;
-        go.transform.localScale = v3;
+        Vector3 scale = go.transform.localScale;
+        go.transform.parent = grid.transform;
+        go.transform.localScale = scale;
         go.transform.localPosition = new Vector3(0, 0, -2);
         UILabel uiLabel = grid.transform.FindChild("C" + i.ToString() + "/NickName").gameObject.GetComponent<UILabel>();
        
