@@ -58,8 +58,8 @@ public class LogoAnimation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Entry to the squash-and-stretch chain; nothing in this class calls it, so it must be started
-	/// from outside, presumably when the slide-in tween finishes.
+	/// Entry to the squash-and-stretch chain; nothing in this class calls it, so it is started
+	/// from outside, when the slide-in tween finishes.
 	/// </summary>
 	void Show_41()
 	{
