@@ -811,7 +811,7 @@ public class MallButton : MonoBehaviour
 
 	public GameObject buyPowerFailed;
 
-	private int getDiamondCoun;
+	private int getDiamondCount;
 
 	public GameObject liBao;
 }
